@@ -391,7 +391,7 @@ namespace _6xGPU_mod
                     // The hive prefix is resolved to a RegistryKey object and removed from the
                     // path, because OpenSubKey takes a path relative to that hive.
                     RegistryKey root = GetRoot(locationReg.RegPath);
-                    string innerPath = DeleteFirstKey(locationReg.RegPath);
+                    string innerPath = DeleteFirstKey(locationReg.RegPath).TrimEnd('\\');
                     List<string[]> registryValueSearchResults = SearchRegistry(root.OpenSubKey(innerPath), regKey.ValueName, SearchRegistryFor.Value);
                     foreach (string[] result in registryValueSearchResults)
                     {
@@ -992,9 +992,9 @@ namespace _6xGPU_mod
                 if (checkBoxBackupCreate.Checked)
                 {
                     LogText("Creating backup file");
-                    // The name holds the time only down to the minute, so two runs in the same
-                    // minute overwrite each other's file in the current directory.
-                    string fileName = String.Format("{0}_{1}.reg", DateTime.Now.ToString("yyyy_MM_dd-HH_mm"), "modv3_backup");
+                    // The name holds the time down to the second, so a second run in the same
+                    // minute doesn't overwrite the first run's backup in the current directory.
+                    string fileName = String.Format("{0}_{1}.reg", DateTime.Now.ToString("yyyy_MM_dd-HH_mm_ss"), "modv3_backup");
                     try
                     {
                         // A failure here is logged, and the registry changes below still run.
@@ -1012,7 +1012,7 @@ namespace _6xGPU_mod
                 if (checkBoxCreateModReg.Checked)
                 {
                     LogText("Creating mod reg file");
-                    string fileName = String.Format("{0}_{1}.reg", DateTime.Now.ToString("yyyy_MM_dd-HH_mm"), "modv3");
+                    string fileName = String.Format("{0}_{1}.reg", DateTime.Now.ToString("yyyy_MM_dd-HH_mm_ss"), "modv3");
                     try
                     {
                         DumpRegistryKeysToFile(fileName, modKeys);
