@@ -233,8 +233,8 @@ namespace _6xGPU_mod
             public RegKeyAction Action;
             public string ValueName = "";
             /// <summary>
-            /// Stored as text even for DWord; DumpRegistryKeysToFile writes it after the "dword:"
-            /// prefix as is, so it is expected to be hex digits.
+            /// Stored as text even for DWord, in decimal as the registry reads it back;
+            /// DumpRegistryKeysToFile writes it as hex digits after the "dword:" prefix.
             /// </summary>
             public string ValueValue = "";
             public RegistryValueKind ValueKind = RegistryValueKind.DWord;
@@ -566,8 +566,11 @@ namespace _6xGPU_mod
                             string tempValue = regKey.ValueValue;
                             if (regKey.ValueKind == RegistryValueKind.DWord)
                             {
-                                // A dword line needs 8 hex digits, so "1" is written as
-                                // "00000001".
+                                // A dword line needs 8 hex digits, so "16" is written as
+                                // "00000010"; text that is not a decimal number is written as it is.
+                                int number;
+                                if (int.TryParse(tempValue, out number))
+                                { tempValue = number.ToString("x"); }
                                 while (tempValue.Length < 8)
                                 {
                                     // pad left with zeroes

@@ -79,6 +79,7 @@ namespace _6xGPU_mod.Tests
         public void ModStopsOnTwoVersionsUnlessForcedThenWritesFilesAndChangesRegistry()
         {
             Registry.SetValue(ClassKey + "0001", "Catalyst_Version", "15.8");
+            Registry.SetValue(ClassKey + "0001", "DP_DisableHBR2", 16);
             using (FormMain form = Start())
             {
                 Find<Button>(form, "buttonMod").PerformClick();
@@ -94,6 +95,7 @@ namespace _6xGPU_mod.Tests
                 string key = @"[HKEY_LOCAL_MACHINE\system\currentcontrolset\control\class\{4d36e968-e325-11ce-bfc1-08002be10318}\0000]";
                 Assert.Contains(key + Environment.NewLine + "\"Catalyst_Version\"=\"15.7\"", backup);
                 Assert.Contains(key + Environment.NewLine + "\"DALRULE_ALLOWMONITORRANGELIMITMODESCRT\"=dword:00000001", backup);
+                Assert.Contains(key.Replace(@"\0000]", @"\0001]") + Environment.NewLine + "\"DP_DisableHBR2\"=dword:00000010", backup);
                 Assert.Contains(key + Environment.NewLine + "\"Catalyst_Version\"=\"15.7 alsabex v3\"", mod);
                 Assert.Contains(key + Environment.NewLine + "\"DALRULE_ALLOWMONITORRANGELIMITMODESCRT\"=-", mod);
                 Assert.DoesNotContain(@"\\", backup + mod);
