@@ -392,7 +392,9 @@ namespace _6xGPU_mod
                     // path, because OpenSubKey takes a path relative to that hive.
                     RegistryKey root = GetRoot(locationReg.RegPath);
                     string innerPath = DeleteFirstKey(locationReg.RegPath).TrimEnd('\\');
-                    List<string[]> registryValueSearchResults = SearchRegistry(root.OpenSubKey(innerPath), regKey.ValueName, SearchRegistryFor.Value);
+                    List<string[]> registryValueSearchResults;
+                    using (RegistryKey searchRoot = root.OpenSubKey(innerPath))
+                    { registryValueSearchResults = SearchRegistry(searchRoot, regKey.ValueName, SearchRegistryFor.Value); }
                     foreach (string[] result in registryValueSearchResults)
                     {
                         LogText(result[0] + "\\" + result[1] + " " + result[2]);
@@ -1044,13 +1046,13 @@ namespace _6xGPU_mod
                             LogText(String.Format("Setting \"{0}\" to \"{1}\" in \"{2}\"", modKey.ValueName, modKey.ValueValue, tempPath));
                             try
                             {
-                                // Data is passed as text together with its kind. Write failures
-                                // are ignored, and the run still reports that it finished.
+                                // Data is passed as text together with its kind. A write failure
+                                // is logged, and the run goes on with the next entry.
                                 Registry.SetValue(tempPath, modKey.ValueName, modKey.ValueValue, modKey.ValueKind);
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-                                // this case is not processed elsewhere, so we don't need the exception message here
+                                LogText("Error: change registry: " + ex.Message);
                             }
                         }
                         else
@@ -1068,12 +1070,12 @@ namespace _6xGPU_mod
                             {
                                 // true opens the key for writing; DeleteValue would fail on a
                                 // read-only handle.
-                                RegistryKey root = rootBasic.OpenSubKey(DeleteFirstKey(tempPath), true);
-                                root.DeleteValue(modKey.ValueName);
-                                root.Close();
+                                using (RegistryKey root = rootBasic.OpenSubKey(DeleteFirstKey(tempPath), true))
+                                { root.DeleteValue(modKey.ValueName); }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                LogText("Error: change registry: " + ex.Message);
                             }
                         }
                     }
