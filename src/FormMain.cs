@@ -515,13 +515,13 @@ namespace _6xGPU_mod
             switch (registryValueKind)
             {
                 case RegistryValueKind.Binary:
-                    return "hexadecimal";
+                    return "hex";
                 case RegistryValueKind.DWord:
                     return "dword";
                 case RegistryValueKind.ExpandString:
-                    return "hexadecimal(2)";
+                    return "hex(2)";
                 case RegistryValueKind.MultiString:
-                    return "hexadecimal(7)";
+                    return "hex(7)";
             }
             return "";
         }
