@@ -720,31 +720,35 @@ namespace _6xGPU_mod
 
             try
             {
-                ManagementObjectSearcher moSearch = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController");
-                Win32_VideoController win32_VideoController;
-                // Each controller found by WMI is logged. The list is only used for the count
-                // below.
-                foreach (ManagementObject moVideoController in moSearch.Get())
+                using (ManagementObjectSearcher moSearch = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController"))
+                using (ManagementObjectCollection moVideoControllers = moSearch.Get())
                 {
-                    win32_VideoController = new Win32_VideoController(
-                        moVideoController.Properties["Availability"].Value,
-                        moVideoController.Properties["ConfigManagerErrorCode"].Value,
-                        moVideoController.Properties["Caption"].Value,
-                        moVideoController.Properties["Description"].Value,
-                        moVideoController.Properties["DeviceID"].Value,
-                        moVideoController.Properties["DriverVersion"].Value,
-                        moVideoController.Properties["ErrorCleared"].Value,
-                        moVideoController.Properties["ErrorDescription"].Value,
-                        moVideoController.Properties["LastErrorCode"].Value,
-                        moVideoController.Properties["PNPDeviceID"].Value,
-                        moVideoController.Properties["Status"].Value,
-                        moVideoController.Properties["StatusInfo"].Value,
-                         moVideoController.Properties["VideoProcessor"].Value
-                        );
+                    Win32_VideoController win32_VideoController;
+                    // Each controller found by WMI is logged. The list is only used for the count
+                    // below.
+                    foreach (ManagementObject moVideoController in moVideoControllers)
+                    {
+                        win32_VideoController = new Win32_VideoController(
+                            moVideoController.Properties["Availability"].Value,
+                            moVideoController.Properties["ConfigManagerErrorCode"].Value,
+                            moVideoController.Properties["Caption"].Value,
+                            moVideoController.Properties["Description"].Value,
+                            moVideoController.Properties["DeviceID"].Value,
+                            moVideoController.Properties["DriverVersion"].Value,
+                            moVideoController.Properties["ErrorCleared"].Value,
+                            moVideoController.Properties["ErrorDescription"].Value,
+                            moVideoController.Properties["LastErrorCode"].Value,
+                            moVideoController.Properties["PNPDeviceID"].Value,
+                            moVideoController.Properties["Status"].Value,
+                            moVideoController.Properties["StatusInfo"].Value,
+                             moVideoController.Properties["VideoProcessor"].Value
+                            );
 
-                    win32_VideoControllers.Add(win32_VideoController);
+                        win32_VideoControllers.Add(win32_VideoController);
 
-                    LogText(String.Format("{0} {1} {2} (Code {3}) {4}", win32_VideoController.DeviceID, win32_VideoController.Description, win32_VideoController.Status, win32_VideoController.ConfigManagerErrorCode, win32_VideoController.DriverVersion));
+                        LogText(String.Format("{0} {1} {2} (Code {3}) {4}", win32_VideoController.DeviceID, win32_VideoController.Description, win32_VideoController.Status, win32_VideoController.ConfigManagerErrorCode, win32_VideoController.DriverVersion));
+                        moVideoController.Dispose();
+                    }
                 }
             }
             catch (Exception ex)

@@ -2,14 +2,14 @@
 // It answers "SELECT * FROM <Class>" from the plain text file <Class>.txt in the folder named by
 // the WMI_DATA environment variable: one instance per block, blocks separated by blank lines,
 // one Name=Value line per property; other lines, such as a # comment, are ignored. No file, no
-// instances; a property not listed is null.
+// instances; a property not listed is null. It holds no handles, so Dispose has nothing to release.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private string queryString;
 
@@ -49,9 +49,11 @@ namespace System.Management
             }
             return new ManagementObjectCollection(instances);
         }
+
+        public void Dispose() { }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private List<ManagementObject> instances;
 
@@ -64,11 +66,15 @@ namespace System.Management
         {
             return instances.GetEnumerator();
         }
+
+        public void Dispose() { }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         public PropertyDataCollection Properties { get; } = new PropertyDataCollection();
+
+        public void Dispose() { }
     }
 
     public class PropertyDataCollection
