@@ -785,13 +785,11 @@ namespace _6xGPU_mod
             LogText("Mod started");
             LogText("Creating backup list for already existed keys");
             List<RegKey> backupKeys = new List<RegKey>();
-            List<RegKey> searchResults;
 
             foreach (RegKey modregKey in modv3Keys)
             {
                 LogText(String.Format("Searching for \"{0}\"", modregKey.ValueName));
-                searchResults = SearchForValues(modregKey);
-                backupKeys.AddRange(searchResults);
+                backupKeys.AddRange(SearchForValues(modregKey));
             }
 
             LogText("Backup list for already existed keys created");
