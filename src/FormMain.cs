@@ -875,13 +875,13 @@ namespace _6xGPU_mod
                             if (uniqueLocation.StartsWith(locationReg.RegPath, StringComparison.InvariantCultureIgnoreCase))
                             {
                                 tempRegKey = null;
-                                foreach (RegKey tempregKey in backupKeys)
+                                foreach (RegKey backupKey in backupKeys)
                                 {
                                     // Looks for the value's current data at this exact key. The
                                     // first match wins.
-                                    if (tempregKey.ValueName == regKey.ValueName && tempregKey.Locations.Count > 0 && tempregKey.Locations[0].RegPath == uniqueLocation)
+                                    if (backupKey.ValueName == regKey.ValueName && backupKey.Locations.Count > 0 && backupKey.Locations[0].RegPath == uniqueLocation)
                                     {
-                                        tempRegKey = tempregKey;
+                                        tempRegKey = backupKey;
                                         break;
                                     }
                                 }
